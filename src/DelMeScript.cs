@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class DelMeScript : MonoBehaviour {
+
+    public GameObject Effect;
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        if (Input.GetKeyDown(KeyCode.Space)){
+            GameObject pup = Instantiate(Effect,transform.position,transform.rotation);
+            // The integer Range excludes its maximum, so the score runs from 0 to 998.
+            pup.GetComponent<ScoreCounterEffect>().Score = Random.Range(0,999);
+        }
+    }
+}
