@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// An effect that shows a score.
+/// </summary>
+public class ScoreCounterEffect : MonoBehaviour
+{
+    public int Score;
+}
