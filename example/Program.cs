@@ -44,7 +44,7 @@ public static class Program
             }
             MonoBehaviour.RunFrame(words.Length == 1 && Enum.TryParse(words[0], out key) ? key : null);
             Console.WriteLine("Scene: " + String.Join(", ", GameObject.Scene.Where(o => o.activeSelf).Select(o =>
-                o.name + (o.GetComponent<ScoreCounterEffect>() == null ? "" : " Score " + o.GetComponent<ScoreCounterEffect>().Score))));
+                o.name + (o.GetComponent<ScoreCounterEffect>() is ScoreCounterEffect score ? " Score " + score.Score : ""))));
         }
     }
 }
