@@ -27,7 +27,7 @@ public class CampAds : MonoBehaviour
         };
         HeyzapAds.SetNetworkCallbackListener(someListener);
 
-        Heyzap.HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", HeyzapAds.FLAG_NO_OPTIONS);
+        HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", HeyzapAds.FLAG_NO_OPTIONS);
         HZBannerAd.AdDisplayListener listener = (state, adtag) => {
             if (state.Equals("loaded"))
             {

@@ -29,10 +29,9 @@ public class MainMenuAds : MonoBehaviour
         // delegate.
         if (networkCallbackListener == null)
             networkCallbackListener = NetworkCallbackReceived;
-        HeyzapAds.NetworkCallbackListener NlisteningListener = networkCallbackListener;
-        HeyzapAds.SetNetworkCallbackListener(NlisteningListener);
+        HeyzapAds.SetNetworkCallbackListener(networkCallbackListener);
 
-        HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", 0);
+        HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", HeyzapAds.FLAG_NO_OPTIONS);
 
 
         if (bannerDisplayListener == null)
