@@ -12,7 +12,7 @@ using System.IO;
 public class CampAds : MonoBehaviour
 {
     private string tagZ;
-    private GameObject MM;
+    private GameObject mainMenu;
     private bool GateInterstitial = false;//gate to only make one add show per call
     private bool GateIncentivizedAd = false;
     private bool GateVideo = false;
@@ -21,11 +21,11 @@ public class CampAds : MonoBehaviour
 
     void Start()
     {
-        MM = GameObject.Find("MainMenu");
-        HeyzapAds.NetworkCallbackListener someListener = (network, callback) =>
+        mainMenu = GameObject.Find("MainMenu");
+        HeyzapAds.NetworkCallbackListener networkListener = (network, callback) =>
         {
         };
-        HeyzapAds.SetNetworkCallbackListener(someListener);
+        HeyzapAds.SetNetworkCallbackListener(networkListener);
 
         HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", HeyzapAds.FLAG_NO_OPTIONS);
         HZBannerAd.AdDisplayListener listener = (state, adtag) => {
@@ -37,7 +37,7 @@ public class CampAds : MonoBehaviour
             }
         };
         HZBannerAd.SetDisplayListener(listener);
-        HZIncentivizedAd.AdDisplayListener listenerInvetive = (state, adtag) => {
+        HZIncentivizedAd.AdDisplayListener incentivizedListener = (state, adtag) => {
             // Only a completed rewarded view grants the life and opens the end panel. Other
             // display states do nothing here.
             if (state.Equals("incentivized_result_complete")){
@@ -45,7 +45,7 @@ public class CampAds : MonoBehaviour
                 EndPanel.SetActive(true);
             }
         };
-        HZIncentivizedAd.SetDisplayListener(listenerInvetive);
+        HZIncentivizedAd.SetDisplayListener(incentivizedListener);
     }
     /// <summary>
     /// Each Fetch call sets its gate, and the gate is cleared right after the show. So one fetch
@@ -86,14 +86,14 @@ public class CampAds : MonoBehaviour
         // The reader must be closed before the writer opens the same path, because the writer
         // truncates the file.
         sr.Close();
-        string[] TempVal = data3.Split('#');
+        string[] lifesParts = data3.Split('#');
         StreamWriter sw = new StreamWriter(Application.persistentDataPath + "/Data/Save.dards");
 
 
         sw.WriteLine(data);
         sw.WriteLine(data2);
         // Example: "x#4" becomes "x#5". Any text after a second '#' is dropped.
-        sw.WriteLine(TempVal[0] + "#" + (Int32.Parse(TempVal[1]) + 1));
+        sw.WriteLine(lifesParts[0] + "#" + (Int32.Parse(lifesParts[1]) + 1));
         sw.WriteLine(data4);
 
         sw.Close();

@@ -12,9 +12,9 @@ public class DelMeScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         if (Input.GetKeyDown(KeyCode.Space)){
-            GameObject pup = Instantiate(Effect,transform.position,transform.rotation);
+            GameObject scoreEffect = Instantiate(Effect,transform.position,transform.rotation);
             // The integer Range excludes its maximum, so the score runs from 0 to 998.
-            pup.GetComponent<ScoreCounterEffect>().Score = Random.Range(0,999);
+            scoreEffect.GetComponent<ScoreCounterEffect>().Score = Random.Range(0,999);
         }
     }
 }

@@ -15,9 +15,9 @@ public class MainMenu : MonoBehaviour
     {
         string path = Application.persistentDataPath + "/Data/Save.dards";
         string[] lines = File.ReadAllLines(path);
-        string[] TempVal = lines[2].Split('#');
-        TempVal[1] = (Int32.Parse(TempVal[1]) + lifes).ToString();
-        lines[2] = String.Join("#", TempVal);
+        string[] lifesParts = lines[2].Split('#');
+        lifesParts[1] = (Int32.Parse(lifesParts[1]) + lifes).ToString();
+        lines[2] = String.Join("#", lifesParts);
         File.WriteAllLines(path, lines);
     }
 }

@@ -8,7 +8,7 @@ public class MainMenuAds : MonoBehaviour
 {
 
     private string tagZ;
-    GameObject MM;
+    GameObject mainMenu;
     bool GateInterstitial;
     bool GateIncentivizedAd;
     bool GateVideo;
@@ -23,7 +23,7 @@ public class MainMenuAds : MonoBehaviour
     {
 
         // Looked up by name once; the rewarded-ad callback calls into this object.
-        MM = GameObject.Find("MainMenu");
+        mainMenu = GameObject.Find("MainMenu");
 
         // The listener is static and assigned only once, so later Start calls reuse the same
         // delegate.
@@ -39,18 +39,18 @@ public class MainMenuAds : MonoBehaviour
         HZBannerAd.SetDisplayListener(bannerDisplayListener);
 
 
-        HZIncentivizedAd.AdDisplayListener HlisteningListener = delegate (string adState, string adTag)
+        HZIncentivizedAd.AdDisplayListener incentivizedListener = delegate (string adState, string adTag)
         {
             // Only a completed rewarded view grants a life; any other state leaves the player
             // unchanged.
             if (adState.Equals("incentivized_result_complete"))
             {
-                MM.GetComponent<MainMenu>().AddLifesTemporal(1);
+                mainMenu.GetComponent<MainMenu>().AddLifesTemporal(1);
             }
 
         };
 
-        HZIncentivizedAd.SetDisplayListener(HlisteningListener);
+        HZIncentivizedAd.SetDisplayListener(incentivizedListener);
 
     }
 
