@@ -132,7 +132,6 @@ namespace Heyzap
         public delegate void AdDisplayListener(string state, string tag);
 
         private static AdDisplayListener displayListener;
-        private static string position;
 
         public static void SetDisplayListener(AdDisplayListener listener)
         {
@@ -141,17 +140,16 @@ namespace Heyzap
 
         public static void ShowWithOptions(HZBannerShowOptions options)
         {
-            position = options.Position;
-            Console.WriteLine("Heyzap: banner shown at " + position + ", tag " + (options.Tag ?? "default"));
+            Console.WriteLine("Heyzap: banner shown at " + options.Position + ", tag " + (options.Tag ?? "default"));
             displayListener?.Invoke("loaded", options.Tag);
         }
 
         /// <summary>
-        /// A 320 by 50 banner at its edge of a 1920-pixel-high screen.
+        /// A 320 by 50 banner.
         /// </summary>
         public static void GetCurrentBannerDimensions(out Rect rect)
         {
-            rect = new Rect { width = 320, height = 50, y = position == HZBannerShowOptions.POSITION_TOP ? 0 : 1870 };
+            rect = new Rect { width = 320, height = 50 };
         }
     }
 }

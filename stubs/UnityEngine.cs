@@ -25,7 +25,7 @@ namespace UnityEngine
     /// </summary>
     public struct Rect
     {
-        public float x, y, width, height;
+        public float width, height;
     }
 
     /// <summary>
